@@ -214,7 +214,7 @@ public class DragToolBath : MonoBehaviour
         if (Reg.valueBuble <= 15)
         {
             tempGo = Instantiate(bubbleShampoo, new Vector2(this.gameObject.transform.position.x, this.gameObject.transform.position.y), Quaternion.identity);
-            tempGo.SetParent(parentBubble, false); 
+            tempGo.transform.SetParent(parentBubble.transform, false);
         }
     }
 
