@@ -9,9 +9,10 @@ using UnityEngine.EventSystems;
 
 public static class Host
 {
-    public static void Main()
+    /// <summary>Starts at Home, as the game does, or at the scene named by the first argument.</summary>
+    public static void Main(string[] args)
     {
-        Start("Home");
+        Start(args.Length > 0 ? args[0] : "Home");
         string line;
         while ((line = Console.ReadLine()) != null)
             Run(line);
