@@ -132,7 +132,7 @@ public static class Scenes
             tool.wetHair = wetHair;
             tool.handukInhead = towelOnHead;
             tool.Arrow = arrow;
-            tool.Glows = Sprite(name + "Glow", 0, 0, tool.transform);
+            tool.Glows = Off(Sprite(name + "Glow", 0, 0, tool.transform));
             tool.glowBtn = glowNext;
             tool.textBox = textBox;
             return tool;
