@@ -154,6 +154,12 @@ public class DragToolBath : MonoBehaviour
             }
             Arrow.SetActive(false);
         }
+
+        // The shower held over a bubble rinses it off.
+        if (col.gameObject.tag == "bubble" && idTools == "shower" && Dragged == true)
+        {
+            Destroy(col.gameObject);
+        }
     }
 
     /// <summary>
