@@ -26,10 +26,10 @@ public class DragAbleObject : MonoBehaviour
 			this.animChara.Play("princess mangap");
 			this.lagimakan = false;
 		}
-		// tempGO is overwritten with a new stars effect on every drag, so it only refers to a
-		// match target after a collision assigns one.
-		this.tempGO = Object.Instantiate<GameObject>(Resources.Load<GameObject>("Prefab/starsChange"));
-		LeanTween.moveLocal(this.tempGO, new Vector3(base.gameObject.transform.localPosition.x, base.gameObject.transform.localPosition.y), 0f);
+		// Each drag spawns a stars effect in tempGo, so tempGO keeps what the scene or a collision
+		// set it to.
+		this.tempGo = Object.Instantiate<GameObject>(Resources.Load<GameObject>("Prefab/starsChange"));
+		LeanTween.moveLocal(this.tempGo, new Vector3(base.gameObject.transform.localPosition.x, base.gameObject.transform.localPosition.y), 0f);
 	}
 
 	public void Unclicked()

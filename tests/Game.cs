@@ -28,3 +28,26 @@ static class Game
     public static int Count(string line) => Runtime.log.Count(l => l == line);
     public static bool Logged(string line) => Runtime.log.Contains(line);
 }
+
+/// <summary>Lays out a part as a scene would, for parts that no scene of the example carries.</summary>
+static class Part
+{
+    public static void Layout(System.Action build)
+    {
+        Runtime.output = null;
+        Runtime.Reset();
+        Runtime.sceneLoader = _ =>
+        {
+            new GameObject("Main Camera", typeof(Camera)).tag = "MainCamera";
+            build();
+        };
+        Runtime.LoadScene("part");
+    }
+
+    public static GameObject Obj(string name, float x, float y, params System.Type[] types)
+    {
+        var go = new GameObject(name, types);
+        go.transform.localPosition = new Vector3(x, y);
+        return go;
+    }
+}
