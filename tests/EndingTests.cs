@@ -33,11 +33,9 @@ public class EndingTests
         Assert.True(Game.Logged("sfx walkHorse (loop)"));
         Assert.True(Game.Logged("anim keretaKencana: orang pala muncul"));
         float x = 0;
+        Runtime.output = line => x = line == "sfx stop walkHorse" ? ending.keretaKencana.transform.localPosition.x : x;
         while (!Game.Logged("scene DalamIstana"))
-        {
-            x = ending.keretaKencana.transform.localPosition.x;
             Host.Wait(Time.deltaTime);
-        }
         Assert.Equal(21f, x, 3);
         Assert.InRange(Time.time, 21.9f, 22.4f);
     }

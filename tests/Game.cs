@@ -44,6 +44,18 @@ static class Part
         Runtime.LoadScene("part");
     }
 
+    /// <summary>The value read after each frame for the given time.</summary>
+    public static System.Collections.Generic.List<float> Sample(float seconds, System.Func<float> read)
+    {
+        var values = new System.Collections.Generic.List<float>();
+        for (int i = 0; i < System.Math.Round(seconds / Time.deltaTime); i++)
+        {
+            Runtime.Step();
+            values.Add(read());
+        }
+        return values;
+    }
+
     public static GameObject Obj(string name, float x, float y, params System.Type[] types)
     {
         var go = new GameObject(name, types);

@@ -102,7 +102,7 @@ public static class LeanTween
                 continue;
             }
             tween.passed += Time.deltaTime;
-            float t = tween.time <= 0 ? 1 : Math.Min(tween.passed / tween.time, 1);
+            float t = tween.time <= 0 || tween.passed / tween.time > 0.9999f ? 1 : tween.passed / tween.time;
             if (t >= 1)
                 tweens.Remove(tween);
             Runtime.Safely(() =>

@@ -91,7 +91,7 @@ public class RezTween
         if (elapsed < delay)
             return;
         float runs = duration <= 0 ? float.PositiveInfinity : (elapsed - delay) / duration;
-        bool done = repeat >= 0 && runs >= repeat + 1;
+        bool done = repeat >= 0 && runs > repeat + 0.9999f;
         int run = done ? repeat : (int)runs;
         float t = done ? 1 : runs - run;
         if (yoyo && run % 2 == 1)
