@@ -32,17 +32,19 @@ public static class Host
         if (words.Length == 0 || words[0].StartsWith("#"))
             return;
         Runtime.Print("> " + line.Trim());
-        var target = words.Length > 1 ? Find(words[1]) : null;
+        var missing = words.Skip(1).Take(words[0] == "drag" ? 2 : 1).FirstOrDefault(name => Find(name) == null);
         if (words[0] == "wait")
             Wait(Number(words, 1));
-        else if (target == null)
-            Runtime.Print("nothing active is named " + (words.Length > 1 ? words[1] : "(no name)"));
+        else if (words.Length < (words[0] == "drag" ? 3 : 2))
+            Runtime.Print("unknown input: " + line);
+        else if (missing != null)
+            Runtime.Print("nothing active is named " + missing);
         else if (words[0] == "click")
-            Click(target);
+            Click(Find(words[1]));
         else if (words[0] == "show")
-            Show(target);
-        else if (words[0] == "drag" && words.Length > 2 && Find(words[2]) != null)
-            Drag(target, Find(words[2]), Number(words, 3));
+            Show(Find(words[1]));
+        else if (words[0] == "drag")
+            Drag(Find(words[1]), Find(words[2]), Number(words, 3));
         else
             Runtime.Print("unknown input: " + line);
     }
