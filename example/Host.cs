@@ -32,19 +32,20 @@ public static class Host
         if (words.Length == 0 || words[0].StartsWith("#"))
             return;
         Runtime.Print("> " + line.Trim());
-        var missing = words.Skip(1).Take(words[0] == "drag" ? 2 : 1).FirstOrDefault(name => Find(name) == null);
+        int names = words[0] == "drag" ? 2 : 1;
+        var found = words[0] == "wait" ? null : words.Skip(1).Take(names).Select(Find).ToArray();
         if (words[0] == "wait")
             Wait(Number(words, 1));
-        else if (words.Length < (words[0] == "drag" ? 3 : 2))
+        else if (found.Length < names)
             Runtime.Print("unknown input: " + line);
-        else if (missing != null)
-            Runtime.Print("nothing active is named " + missing);
+        else if (found.Contains(null))
+            Runtime.Print("nothing active is named " + words[1 + Array.IndexOf(found, null)]);
         else if (words[0] == "click")
-            Click(Find(words[1]));
+            Click(found[0]);
         else if (words[0] == "show")
-            Show(Find(words[1]));
+            Show(found[0]);
         else if (words[0] == "drag")
-            Drag(Find(words[1]), Find(words[2]), Number(words, 3));
+            Drag(found[0], found[1], Number(words, 3));
         else
             Runtime.Print("unknown input: " + line);
     }
