@@ -29,7 +29,8 @@ public class Models : MonoBehaviour
 	/// </summary>
 	internal void SetAppearance(ItemType itemType, string id){
 		
-        Item item = ItemRegistry.GetItem(itemType, id);
+        // An id outside the lists, such as the default "Dress/Botton_0", takes its type's position.
+        Item item = ItemRegistry.GetItem(itemType, id) ?? new Item(id, itemType);
 		spriteRenderer=null;
 		
 		switch(itemType){
