@@ -13,7 +13,8 @@ public class WobbleUI : MonoBehaviour
 		if (delay < 0.1f)
 			delay = 0.1f;
 		
-		RezTween.DelayedCall (delay, StartWobble);
+		// A wobble that SetDefaultScale has already started is kept.
+		RezTween.DelayedCall (delay, () => { if (tween == null) StartWobble (); });
 	}
 
 	void StartWobble()
@@ -50,8 +51,11 @@ public class WobbleUI : MonoBehaviour
 	{
 		transform.localScale = new Vector3 (scale, scale, scale);
 
-		// StartWobble reads localScale.x, so the scale is set first and the pause state kept.
+		// StartWobble reads localScale.x, so the scale is set first, the old wobble stopped and its
+		// pause state kept.
 		var paused = tween != null && tween.paused;
+		if (tween != null)
+			tween.Pause ();
 		StartWobble ();
 		tween.paused  = paused;
 	}

@@ -219,5 +219,10 @@ public class TweenPartsTests
         sizes = Part.Sample(1, () => wobble.transform.localScale.x);
         Assert.Equal(3.15f, sizes.Max(), 3);
         Assert.Equal(3f, sizes.Min(), 1);
+
+        Part.Layout(() => wobble = Part.Obj("early", 0, 0).AddComponent<WobbleUI>());
+        wobble.duration = 0.5f;
+        wobble.SetDefaultScale(3);
+        Assert.Equal(3.15f, Part.Sample(1.5f, () => wobble.transform.localScale.x).Max(), 3);
     }
 }
