@@ -77,26 +77,29 @@ public class TutorMandi : MonoBehaviour {
         else
         {
             btn_next.SetActive(false);
-            glowBtn.SetActive(false);
+            if (glowBtn != null)
+            {
+                glowBtn.SetActive(false);
+            }
         }
     }
     void CheckHasDone()
     {
-        if (Reg.sikat == true)
+        if (Reg.sikat == true && glowBrush != null)
         {
             glowBrush.GetComponent<SpriteRenderer>().sprite = null;
 
         }
-        if (Reg.shower == true)
+        if (Reg.shower == true && glowShower != null)
         {
             glowShower.GetComponent<SpriteRenderer>().sprite = null;
         }
 
-        if (Reg.soap == true)
+        if (Reg.soap == true && glowSoap != null)
         {
             glowSoap.GetComponent<SpriteRenderer>().sprite = null;
         }
-        if (Reg.shampoo == true)
+        if (Reg.shampoo == true && glowShampoo != null)
         {
             glowShampoo.GetComponent<SpriteRenderer>().sprite = null;
         }
