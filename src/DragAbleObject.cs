@@ -28,7 +28,7 @@ public class DragAbleObject : MonoBehaviour
 		}
 		// Each drag spawns a stars effect in tempGo, so tempGO keeps what the scene or a collision
 		// set it to.
-		this.tempGo = Object.Instantiate<GameObject>(Resources.Load<GameObject>("Prefab/starsChange"));
+		this.tempGo = Object.Instantiate(Resources.Load<GameObject>("Prefab/starsChange"));
 		LeanTween.moveLocal(this.tempGo, new Vector3(base.gameObject.transform.localPosition.x, base.gameObject.transform.localPosition.y), 0f);
 	}
 
@@ -48,7 +48,7 @@ public class DragAbleObject : MonoBehaviour
 			// While this is true, collisions are ignored, so the item cannot match anything on its
 			// way back; resetValue clears it.
 			this.lagibalik = true;
-			LeanTween.move(base.gameObject, this.originalPos, 0.2f).setOnComplete(new System.Action(this.resetValue));
+			LeanTween.move(base.gameObject, this.originalPos, 0.2f).setOnComplete(this.resetValue);
 			if (this.idTools == "makanan")
 			{
 				this.glowTutor.SetActive(false);
@@ -56,7 +56,6 @@ public class DragAbleObject : MonoBehaviour
 			}
 		}
 		base.gameObject.GetComponent<SpriteRenderer>().sortingOrder = this.originalLayer;
-		yield break;
 	}
 
 	private void resetValue()
@@ -117,7 +116,7 @@ public class DragAbleObject : MonoBehaviour
 	private void SelimutTerlipat()
 	{
 		this.readyToDestroy = true;
-		LeanTween.alpha(base.gameObject, 0f, 0.5f).setOnComplete(new System.Action(this.DestroySelimut));
+		LeanTween.alpha(base.gameObject, 0f, 0.5f).setOnComplete(this.DestroySelimut);
 	}
 
 	private void DestroySelimut()
@@ -133,8 +132,8 @@ public class DragAbleObject : MonoBehaviour
 	private void DestroyObject()
 	{
 		this.readyToDestroy = true;
-		Vector2 a = this.tempGO.transform.position;
-		LeanTween.move(base.gameObject, a, 0.2f);
+		Vector2 targetPosition = this.tempGO.transform.position;
+		LeanTween.move(base.gameObject, targetPosition, 0.2f);
 		Object.Destroy(this.tempGO);
 		Object.Destroy(base.GetComponent<BoxCollider2D>());
 		Object.Destroy(base.GetComponent<LeanTranslateSmooth>());
@@ -147,13 +146,13 @@ public class DragAbleObject : MonoBehaviour
 		this.glowTutor.SetActive(false);
 		this.glowBtn.SetActive(true);
 		// The sprite is cleared at once, so the fade is only a delay before returnFood.
-		LeanTween.alpha(base.gameObject, 0f, 0.2f).setOnComplete(new System.Action(this.returnFood));
+		LeanTween.alpha(base.gameObject, 0f, 0.2f).setOnComplete(this.returnFood);
 		base.gameObject.GetComponent<SpriteRenderer>().sprite = null;
 		// lagimakan keeps the eat sound and effect to once per drag; Drag resets it.
 		if (!this.lagimakan)
 		{
 			Resound.PlaySFX("eat", false);
-			this.tempGO = Object.Instantiate<GameObject>(Resources.Load<GameObject>("Prefab/EatingFX"));
+			this.tempGO = Object.Instantiate(Resources.Load<GameObject>("Prefab/EatingFX"));
 			LeanTween.moveLocal(this.tempGO, new Vector3(-1.36f, -1.07f), 0f);
 			this.lagimakan = true;
 		}
@@ -163,7 +162,7 @@ public class DragAbleObject : MonoBehaviour
 	private void returnFood()
 	{
 		this.readyToDestroy = true;
-		LeanTween.move(base.gameObject, this.originalPos, 0.2f).setOnComplete(new System.Action(this.resetValue));
+		LeanTween.move(base.gameObject, this.originalPos, 0.2f).setOnComplete(this.resetValue);
 		base.gameObject.SetActive(false);
 		this.animChara.Play("princess makan");
 	}

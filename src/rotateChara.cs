@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class rotateChara : MonoBehaviour
@@ -14,12 +13,12 @@ public class rotateChara : MonoBehaviour
 	/// </summary>
 	private void RotateLeft()
 	{
-		LeanTween.rotateZ(base.gameObject, 5f, 2f).setOnComplete(new Action(this.RotateRight));
+		LeanTween.rotateZ(base.gameObject, 5f, 2f).setOnComplete(this.RotateRight);
 	}
 
 	private void RotateRight()
 	{
-		LeanTween.rotateZ(base.gameObject, 0f, 2f).setOnComplete(new Action(this.RotateLeft));
+		LeanTween.rotateZ(base.gameObject, 0f, 2f).setOnComplete(this.RotateLeft);
 	}
 
 	private void Update()
