@@ -19,8 +19,6 @@ public class BaseEnding : Scene
     // Start is called before the first frame update
     void Start()
     {
-        cameras.GetComponent<Camera>();
-        
         PrincessWalk();
         LeanTween.scale(princess,new Vector2(0.3f,0.3f),8f).setOnComplete(StopWalk);
         LeanTween.moveLocalY(princess,-3f,8f);

@@ -36,7 +36,7 @@ public class Food : MonoBehaviour
                 break;
         }
         clickTutor.SetActive(false);
-        target.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(id);
+        target.sprite = Resources.Load<Sprite>(id);
         // If the id is not found, GetItem returns null and this line throws.
         target.transform.localPosition = item.GetPosition();
     }

@@ -24,7 +24,6 @@ public class ItemList : MonoBehaviour
         // Sets lastType to something other than itemType, so the first Update always builds the
         // list.
         lastType = itemType + 1;
-        Item[] items = ItemRegistry.GetItemList(itemType);
     }
 
     void Update()
@@ -43,7 +42,7 @@ public class ItemList : MonoBehaviour
             for (int i = 0; i < itemsList.Length; i++)
             {
                 item = itemsList[i];
-                button = Instantiate(itemPrefab, transform) as GameObject;
+                button = Instantiate(itemPrefab, transform);
                 string location = "Icon/" + item.name;
                 button.transform.GetChild(0).GetComponent<Image>().sprite = Resources.Load<Sprite>(location);
                 button.transform.GetChild(0).GetComponent<Image>().preserveAspect = true;
