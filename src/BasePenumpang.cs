@@ -38,8 +38,7 @@ public class BasePenumpang : MonoBehaviour {
     void setGloves(string idGloves)
     {
         // The right variant is the left path plus "R", so "A/B_1" loads "A/B_1R".
-        var pathR = idGloves + "R";
-        handaccR.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(pathR);
+        handaccR.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(idGloves + "R");
     }
 
     void SetDress(string nameDress)

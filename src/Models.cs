@@ -141,8 +141,7 @@ public class Models : MonoBehaviour
     /// "Handacc/XR".
     /// </summary>
     private void setGloves(string idGloves){
-		string URLRF = idGloves + "R";
-		handaccR.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(URLRF);
+		handaccR.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>(idGloves + "R");
 	}
 	
 	/// <summary>
