@@ -14,7 +14,7 @@ public class BaseDressUp : Scene
 	public ItemList itemList;
 	GameObject TempGo;
 	public GameObject scrollView;
-	int itemIndex = 4;
+	int itemIndex = (int)ItemType.dress;
 	public string kiriman;
 	bool calculatingDifference;
 	Vector2 lastPosition;
@@ -122,7 +122,7 @@ public class BaseDressUp : Scene
 			break;
 
 			case "NextCatergory":
-			if(itemIndex < 8){
+			if(itemIndex < (int)ItemType.bag){
 				itemIndex++;
 				currentPage++;
 				// CheckPage runs at 0.1 s and the list slides at 0.15 s. NowLoading drops repeated
@@ -134,7 +134,7 @@ public class BaseDressUp : Scene
 			break;
 
 			case "PrevCatergory":
-			if(itemIndex > 4){
+			if(itemIndex > (int)ItemType.dress){
 				itemIndex--;
 				currentPage--;
 				Invoke("WaitingShowNextItem",.15f);

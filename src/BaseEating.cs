@@ -12,7 +12,7 @@ public class BaseEating : Scene
     public Food foods;
 	public ItemList itemList;
 
-	int itemIndex=0;
+	int itemIndex=(int)ItemType.Food;
 	public string kiriman;
 	ItemType itemtype;
 	bool calculatingDifference;
@@ -98,7 +98,7 @@ public class BaseEating : Scene
 			//Next button, jenis catergory
 			case "NextCatergory":
 			//Memeriksa jumlah Catergory
-			if(itemIndex < 1)
+			if(itemIndex < (int)ItemType.Drink)
 			{
 				itemIndex++; currentPage++;
 				WaitingShowNextItem();
@@ -109,7 +109,7 @@ public class BaseEating : Scene
 			// Back button, jenis catergory
 			case "PrevCatergory":
 				//Memeriksa jumlah Catergory
-				if(itemIndex > 0)
+				if(itemIndex > (int)ItemType.Food)
 				{
 					itemIndex--; currentPage--;
 					WaitingShowNextItem();

@@ -13,7 +13,7 @@ public class BaseMakeUp : Scene {
     public GameObject backcategory;
     public GameObject nextcategory;
     public GameObject Finish;
-    private int itemIndex = 2;
+    private int itemIndex = (int)ItemType.Softlens;
     private int currentPage;
     public Animator animLight;
     private bool light;
@@ -83,7 +83,7 @@ public class BaseMakeUp : Scene {
                 }
                 break;
             case "NextCatergory":
-                if (itemIndex < 3)
+                if (itemIndex < (int)ItemType.Bluss)
                 {
                     itemIndex++;
                     currentPage++;
@@ -93,7 +93,7 @@ public class BaseMakeUp : Scene {
                 glowBtn.SetActive(false);
                 break;
             case "PrevCatergory":
-                if (itemIndex > 2)
+                if (itemIndex > (int)ItemType.Softlens)
                 {
                     itemIndex--;
                     currentPage--;
