@@ -96,10 +96,9 @@ public class BaseDressUp : Scene
 	void OnMouseUp(){
 		if(kiriman != string.Empty){
 			Vector2 CurrentPosition = Input.mousePosition;
-			float value = Mathf.Abs(CurrentPosition.x - lastPosition.x);
-			float value2 = Mathf.Abs(CurrentPosition.y - lastPosition.y);
+			float distanceY = Mathf.Abs(CurrentPosition.y - lastPosition.y);
 			
-			if(value2 < 50 ){
+			if(distanceY < 50 ){
 				model.SetAppearance(itemList.itemType,kiriman);
 				glowBtn.SetActive(true);
 				Invoke("CheckPage",.1f);

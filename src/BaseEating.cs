@@ -71,10 +71,9 @@ public class BaseEating : Scene
 		
 		if(kiriman != string.Empty){
 			Vector2 CurrentPosition = Input.mousePosition;
-			float value = Mathf.Abs(CurrentPosition.x - lastPosition.x);
-			float value2 = Mathf.Abs(CurrentPosition.y - lastPosition.y);
+			float distanceY = Mathf.Abs(CurrentPosition.y - lastPosition.y);
 			
-			if(value2 < 50 ){
+			if(distanceY < 50 ){
 				foods.SetAppearance(itemList.itemType,kiriman);
 			}	
 		}

@@ -58,7 +58,6 @@ public class BaseMakeUp : Scene {
         {
             Vector2 pos = Input.mousePosition;
 
-            float hasilx = System.Math.Abs(pos.x - lastPosition.x);
             float hasily = System.Math.Abs(pos.y - lastPosition.y);
 
             if (hasily < 50)
